@@ -150,9 +150,10 @@ namespace Nokia.Omsi.Module.v22
                 MemoryStream memoryStream = new MemoryStream(bytes.Length * 2);
 
                 XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, System.Text.Encoding.UTF8);
-                // The writer is never flushed before ToArray, so the captured bytes are only what
-                // the writer had already passed to the stream.
                 xmlTextWriter.WriteBase64(bytes, 0, bytes.Length);
+                // Close must come before ToArray, so the writer's buffered output, the last
+                // partial base64 group included, reaches the stream.
+                xmlTextWriter.Close();
                 byte[] base64EncodedBytes = memoryStream.ToArray();
 
                 // The chunk size is MaximumTransferUnit times 1000 bytes; for example, with a unit

@@ -603,6 +603,7 @@ namespace Nokia.Omsi.Module.v22
 
                 // Register event handler:
                 this.moduleMessageRouter.RegisterPhoneChangedEvent(this.PhoneConnectedCallback);
+                this.moduleMessageRouter.RegisterModuleUpgradeStatusChangedEvent(this.ModuleUpgradeStatusChangedCallback);
             }
             catch (Exception exception)
             {
@@ -1067,6 +1068,7 @@ namespace Nokia.Omsi.Module.v22
 
                 // Unregister phone changed event:
                 this.moduleMessageRouter.UnregisterPhoneChangedEvent();
+                this.moduleMessageRouter.UnregisterModuleUpgradeStatusChangedEvent();
             }
             catch (Exception exception)
             {

@@ -1,11 +1,9 @@
 #region Using Directives
 using System;
 using Nokia.Omsi.Internal.Messaging;
-using Nokia.Omsi.NslManager;
 using Nokia.Omsi.Internal.Messaging.Module.v22.Client;
 using Nokia.Omsi.Data;
 using Nokia.Omsi.Data.v22;
-using Nokia.Omsi.Internal.Messaging.Module.v22.Client.Helpers;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Web;

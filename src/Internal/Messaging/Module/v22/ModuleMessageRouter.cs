@@ -1430,9 +1430,9 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
 
             // Write base64 encoded buffer to xmlWriter
             xmlWriter.WriteBase64(bytes, 0, bytes.Length);
-            // Flush must come before ToArray, otherwise buffered writer output is missing from the
-            // result.
-            xmlWriter.Flush();
+            // Close must come before ToArray: a flush still holds back the last partial base64
+            // group, and closing writes it out.
+            xmlWriter.Close();
 
             byte[] result = stream.ToArray();
 
@@ -2406,7 +2406,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
             try
             {
                 this.moduleInterfaceSOAPClient.getGenericUserData(
-                GetGetGenericUserData(connection.Id, phoneId, userDataList, sequenceNumber));
+                GetGetGenericUserData(connection.Id, phoneId, userDataList, sequenceNumber, this.SessionId, args.ActionId.ToString()));
             }
             catch (Exception ex)
             {
@@ -2422,6 +2422,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
         /// <param name="phoneId">Supplies the phone identifier.</param>
         /// <param name="userDataList">Supplies the list containing the supported generic user data.</param>
         /// <param name="sequenceNumber">Supplies the integer instance representing the sequence number.</param>
+        /// <param name="sessionId">Supplies the sessionId.</param>
+        /// <param name="actionId">Supplies the actionId.</param>
         /// <returns>Returns a <see cref="Nokia.Omsi.Internal.Messaging.Module.v22.Client.getGenericUserData"/> instance that can be used to call
         /// the SOAP GetGenericUserData call.
         /// </returns>
@@ -2429,9 +2431,13 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
             string deviceConnectionId, 
             Nokia.Omsi.Data.PhoneIdentifier phoneId,
             IList<string> userDataList,
-            int sequenceNumber)
+            int sequenceNumber,
+            string sessionId,
+            string actionId)
         {
             Nokia.Omsi.Internal.Messaging.Module.v22.Client.getGenericUserData getGenericUserData = new Internal.Messaging.Module.v22.Client.getGenericUserData();
+            getGenericUserData.actionID = actionId;
+            getGenericUserData.sessionID = sessionId;
             getGenericUserData.deviceConnectionID = deviceConnectionId;
             getGenericUserData.phoneID = GetPhoneIdentifier(phoneId);
             // The requested user data names are copied into a fixed array for the SOAP request.

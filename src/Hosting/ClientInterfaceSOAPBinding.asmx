@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="Nokia.Omsi.Internal.Messaging.Module.v22.Server.ClientInterfaceSOAPBinding" %>
