@@ -21,13 +21,13 @@ namespace Nokia.Omsi.Example
                 OmsiModule module = framework.GetModule();
                 Console.WriteLine("NSL server: {0}, references: {1}", framework.Location, framework.GetNslReferenceCount());
 
-                module.Login(new LoginParameters("user", "secret", new CultureInfo("en-US"), Mode.Online,
+                module.Login(new LoginParameters("omsi", "omsi-secret", new CultureInfo("en-US"), Mode.Online,
                     new ProxySettings(), new ApplicationInfo("Example", "1.0", "Example vendor")));
                 Console.WriteLine("Logged in, session {0}", module.SessionId);
 
                 foreach (PhoneModelInformation model in module.GetAllPhoneModels())
                 {
-                    Console.WriteLine("Model: {0}", model);
+                    Console.WriteLine("Model: {0} ({1})", model.ModelName, model.ConnectionHardware);
                 }
 
                 Connection connected = null;

@@ -8,7 +8,7 @@
 //
 //   mono NslServer.exe --port 8090 --data phones.xml
 //
-// It listens on http://localhost:PORT/ and answers:
+// It listens on http://localhost:PORT/ (and http://127.0.0.1:PORT/) and answers:
 //   /nsl/      the Loader protocol (GET load?namespace=..., unload, references; small XML replies);
 //   /module    the module's 21 SOAP requests; each is answered at once with its empty response,
 //              then the callbacks (progressReport ..., xxxResult or actionFailed) are posted to the
@@ -132,7 +132,9 @@ namespace Nokia.Omsi.Stubs.NslServer
             module = new ModuleService(data);
 
             HttpListener listener = new HttpListener();
+            // Both names of the loopback address, so a client configured with either is served.
             listener.Prefixes.Add("http://localhost:" + port + "/");
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             try
             {
                 listener.Start();

@@ -380,11 +380,12 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
                 "Logout completed:{0}{1}",
                 Environment.NewLine,
                 actionId);
+            // The session is over. It is cleared before the operation is completed, so a caller
+            // woken by the completion already sees no session, as LoginResult does the other way.
+            this.sessionId = string.Empty;
+
             // The action id itself is the completed value, because logout returns no data.
             Operations.SetOperationAsComplete<Guid>(actionId, actionId, false);
-
-            // and the session is over.
-            this.sessionId = string.Empty;
         }
 
         /// <summary>
