@@ -1,6 +1,5 @@
 // NSL server STAND-IN - the data-file reader. The stand-in's phones, models and account come from
-// an XML data file; its format is documented at the top of phones.xml and in the README section
-// (/tmp/team/readme-standin.md).
+// an XML data file; its format is documented at the top of phones.xml and in the README.
 
 using System;
 using System.Collections.Generic;

@@ -41,6 +41,11 @@ namespace Nokia.Omsi.Internal.Messaging
             internal readonly ManualResetEvent Ended = new ManualResetEvent(false);
 
             /// <summary>
+            /// True once a result or a failure has ended the operation.
+            /// </summary>
+            internal bool IsEnded;
+
+            /// <summary>
             /// The result value, once completed.
             /// </summary>
             internal object Result;
@@ -118,21 +123,25 @@ namespace Nokia.Omsi.Internal.Messaging
             Operation operation = this.GetOperation(actionId);
             lock (operation)
             {
-                if (operation.Ended.WaitOne(0))
+                if (operation.IsEnded)
                 {
                     this.tracer.TraceVerbose("Operation {0} has already ended.", actionId);
                     return;
                 }
 
+                operation.IsEnded = true;
                 operation.Result = result;
                 operation.Failure = failure;
-                operation.Ended.Set();
             }
 
+            // The caller's result container completes before the waiter wakes, so an End call
+            // that returns always leaves a completed IAsyncResult behind.
             if (operation.AsyncResult != null)
             {
                 operation.AsyncResult.Complete();
             }
+
+            operation.Ended.Set();
         }
         #endregion
 

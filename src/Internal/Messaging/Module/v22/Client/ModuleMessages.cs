@@ -337,7 +337,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Client
         /// <summary>
         /// IDs of the partial backup options to back up.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("partialBackupOptions")]
+        [System.Xml.Serialization.XmlArrayAttribute("partialBackupOptions")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public string[] partialBackupOptions;
     }
 
@@ -563,7 +564,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Client
         /// <summary>
         /// Categories of the settings to read.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("settingCategories")]
+        [System.Xml.Serialization.XmlArrayAttribute("settingCategories")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public string[] settingCategories;
     }
 
@@ -645,7 +647,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Client
         /// <summary>
         /// Names of the user data to read.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("userData")]
+        [System.Xml.Serialization.XmlArrayAttribute("userData")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public string[] userData;
 
         /// <summary>

@@ -275,7 +275,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Datatypes
         /// <summary>
         /// Partial backup options of the phone.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("partialBackupOptions")]
+        [System.Xml.Serialization.XmlArrayAttribute("partialBackupOptions")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public PartialBackupOption[] partialBackupOptions;
     }
 
@@ -340,7 +341,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Datatypes
         /// <summary>
         /// Available firmware versions.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("firmwareVersions")]
+        [System.Xml.Serialization.XmlArrayAttribute("firmwareVersions")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public FirmwareVersion[] firmwareVersions;
 
         /// <summary>

@@ -142,7 +142,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <summary>
         /// Texts of the dialog.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("texts")]
+        [System.Xml.Serialization.XmlArrayAttribute("texts")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public string[] texts;
 
         /// <summary>
@@ -273,7 +274,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <summary>
         /// Supported phone models.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("result")]
+        [System.Xml.Serialization.XmlArrayAttribute("result")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public PhoneModelInformation[] result;
     }
 
@@ -304,7 +306,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <summary>
         /// Known device connections.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("connections")]
+        [System.Xml.Serialization.XmlArrayAttribute("connections")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public DeviceConnection[] connections;
     }
 
@@ -481,7 +484,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <summary>
         /// Settings that could not be backed up.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("failedSettings")]
+        [System.Xml.Serialization.XmlArrayAttribute("failedSettings")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public string[] failedSettings;
     }
 
@@ -512,7 +516,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <summary>
         /// Settings that could not be restored.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("failedSettings")]
+        [System.Xml.Serialization.XmlArrayAttribute("failedSettings")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public string[] failedSettings;
     }
 
@@ -793,7 +798,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <summary>
         /// Names of the supported generic user data.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("supportedGenericUserData")]
+        [System.Xml.Serialization.XmlArrayAttribute("supportedGenericUserData")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("item", IsNullable = false)]
         public string[] supportedGenericUserData;
     }
 
