@@ -75,25 +75,14 @@ namespace Nokia.Omsi.Stubs.NslServer
         /// <returns>The envelope's bytes.</returns>
         internal static byte[] Envelope(object message, string xmlNamespace)
         {
-            XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = new UTF8Encoding(false);
-            using (MemoryStream stream = new MemoryStream())
+            return WriteEnvelope(writer =>
             {
-                using (XmlWriter writer = XmlWriter.Create(stream, settings))
-                {
-                    writer.WriteStartDocument();
-                    writer.WriteStartElement("soap", "Envelope", EnvelopeNamespace);
-                    writer.WriteAttributeString("xmlns", "xsi", null, "http://www.w3.org/2001/XMLSchema-instance");
-                    writer.WriteAttributeString("xmlns", "xsd", null, "http://www.w3.org/2001/XMLSchema");
-                    writer.WriteStartElement("soap", "Body", EnvelopeNamespace);
-                    GetSerializer(message.GetType(), xmlNamespace).Serialize(writer, message);
-                    writer.WriteEndElement();
-                    writer.WriteEndElement();
-                    writer.WriteEndDocument();
-                }
-
-                return stream.ToArray();
-            }
+                writer.WriteAttributeString("xmlns", "xsi", null, "http://www.w3.org/2001/XMLSchema-instance");
+                writer.WriteAttributeString("xmlns", "xsd", null, "http://www.w3.org/2001/XMLSchema");
+                writer.WriteStartElement("soap", "Body", EnvelopeNamespace);
+                GetSerializer(message.GetType(), xmlNamespace).Serialize(writer, message);
+                writer.WriteEndElement();
+            });
         }
 
         /// <summary>
@@ -104,6 +93,26 @@ namespace Nokia.Omsi.Stubs.NslServer
         /// <returns>The envelope's bytes.</returns>
         internal static byte[] Fault(string faultCode, string faultString)
         {
+            return WriteEnvelope(writer =>
+            {
+                writer.WriteStartElement("soap", "Body", EnvelopeNamespace);
+                writer.WriteStartElement("soap", "Fault", EnvelopeNamespace);
+                writer.WriteStartElement("faultcode");
+                writer.WriteQualifiedName(faultCode, EnvelopeNamespace);
+                writer.WriteEndElement();
+                writer.WriteElementString("faultstring", faultString);
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+            });
+        }
+
+        /// <summary>
+        /// Writes a SOAP 1.1 envelope around what <paramref name="content"/> writes, as UTF-8 bytes.
+        /// </summary>
+        /// <param name="content">Writes the envelope's attributes and body.</param>
+        /// <returns>The envelope's bytes.</returns>
+        private static byte[] WriteEnvelope(Action<XmlWriter> content)
+        {
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Encoding = new UTF8Encoding(false);
             using (MemoryStream stream = new MemoryStream())
@@ -112,14 +121,7 @@ namespace Nokia.Omsi.Stubs.NslServer
                 {
                     writer.WriteStartDocument();
                     writer.WriteStartElement("soap", "Envelope", EnvelopeNamespace);
-                    writer.WriteStartElement("soap", "Body", EnvelopeNamespace);
-                    writer.WriteStartElement("soap", "Fault", EnvelopeNamespace);
-                    writer.WriteStartElement("faultcode");
-                    writer.WriteQualifiedName(faultCode, EnvelopeNamespace);
-                    writer.WriteEndElement();
-                    writer.WriteElementString("faultstring", faultString);
-                    writer.WriteEndElement();
-                    writer.WriteEndElement();
+                    content(writer);
                     writer.WriteEndElement();
                     writer.WriteEndDocument();
                 }
