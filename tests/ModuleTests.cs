@@ -152,6 +152,8 @@ namespace Nokia.Omsi.Tests
             Assert.Equal(new[] { "A-1.5", "A-2.0" }, update.FirmwareVersions.Select(v => v.FirmwareVersionId));
             Assert.Equal("A-2.0", update.DefaultFirmwareVersion.FirmwareVersionId);
             Assert.Equal(FirmwareUpdateRecommended.Recommended, update.FirmwareUpdateRecommended);
+            var own = new RecoveryUpdateInformation(this.module, this.P1).Read();
+            Assert.Equal("A-2.0", own.DefaultFirmwareVersion.FirmwareVersionId);
         }
 
         /// <summary>Guards a mend: the base64 writer was cut short, so the text's end was lost.</summary>

@@ -420,8 +420,8 @@ namespace Nokia.Omsi.Stubs.NslServer
                     this.RunPhoneAction("getRecoveryUpdateInformation", r.actionID, r.sessionID, r.deviceConnectionID, f => f.recoverySupported, (s, p) =>
                     {
                         // The update information of the named model: the attached phone's when it
-                        // is of that model, otherwise that of any phone of the model.
-                        PhoneData source = p.ModelName == r.modelName ? p : this.data.Phones.FirstOrDefault(x => x.ModelName == r.modelName);
+                        // is of that model or no model is named, otherwise that of any phone of the model.
+                        PhoneData source = string.IsNullOrEmpty(r.modelName) || p.ModelName == r.modelName ? p : this.data.Phones.FirstOrDefault(x => x.ModelName == r.modelName);
                         if (source == null)
                         {
                             throw new ActionFailedException(ResultInvalidParameter, "Unknown phone model '" + r.modelName + "'.");
