@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Xml;
 using Nokia.Omsi.Data;
@@ -10,6 +12,7 @@ using Nokia.Omsi.Internal.Messaging.Module.v22;
 using Nokia.Omsi.Internal.Messaging.Module.v22.Server;
 using Nokia.Omsi.Internal.Utils;
 using Nokia.Omsi.Module.v22;
+using Nokia.Utils.Hosts.AspNetHost;
 using Xunit;
 using Wire = Nokia.Omsi.Internal.Messaging.Module.v22.Datatypes;
 
@@ -170,6 +173,12 @@ namespace Nokia.Omsi.Tests
             const string Text28Bytes = "apn=ä.example;brightness=40";
             settings.SetSettings(Text(Text28Bytes));
             Assert.Equal(Text28Bytes, settings.GetSettings(new string[0]).SettingsValues.DocumentElement.InnerText);
+
+            // Guards a mend: only the text was sent, so the markup was lost.
+            var values = new XmlDocument();
+            values.LoadXml("<settings><network apn=\"other.example\"/><display brightness=\"50\"/></settings>");
+            settings.SetSettings(values);
+            Assert.Equal(values.OuterXml, settings.GetSettings(new string[0]).SettingsValues.DocumentElement.OuterXml);
         }
 
         /// <summary>Guards a mend: the request lacked actionID/sessionID and never completed. The
@@ -186,13 +195,15 @@ namespace Nokia.Omsi.Tests
             Assert.True(progress.Count(n => n == "getGenericUserData completed") > 2);
         }
 
-        /// <summary>Guards a mend: no data was sent.</summary>
+        /// <summary>Guards two mends: no data was sent, then only its text without the markup.
+        /// The document is 74 bytes long, so the base64 ends in a partial group.</summary>
         [Fact]
-        public void SetGenericUserDataSendsTheWholeText()
+        public void SetGenericUserDataSendsTheWholeDocument()
         {
-            const string Text34Bytes = "contacts:Anna,+358401234567;Ville!";
-            new GenericUserData(this.module, this.P1, Id1).SetGenericUserData(Text(Text34Bytes));
-            Assert.True(this.f.Lines.Shows(l => l == "RECEIVED setGenericUserData P1 0 " + Text34Bytes));
+            var userData = new XmlDocument();
+            userData.LoadXml("<omsiuserdata><userdata name=\"contacts\">QW5uYQ==</userdata></omsiuserdata>");
+            new GenericUserData(this.module, this.P1, Id1).SetGenericUserData(userData);
+            Assert.True(this.f.Lines.Shows(l => l == "RECEIVED setGenericUserData P1 0 " + userData.OuterXml));
         }
 
         /// <summary>Guards a mend: the event was never registered.</summary>
@@ -344,6 +355,29 @@ namespace Nokia.Omsi.Tests
             Assert.Equal(before, loader.GetNslReferenceCount());
         }
 
+        /// <summary>Guards a mend: disposing a listener whose start failed threw. The module's own
+        /// listener holds the port, and goes on serving.</summary>
+        [Fact]
+        public void CallbackListenerOnABusyPortFailsToStartAndStillDisposes()
+        {
+            var controller = new Controller(8091);
+            Assert.ThrowsAny<Exception>(() => controller.StartListening());
+            controller.Dispose();
+            Assert.True(this.module.Ping());
+        }
+
+        /// <summary>Guards a mend: a request that the service failed to take ended its loop, so no
+        /// callback came through after it.</summary>
+        [Fact]
+        public void CallbackServiceGoesOnAfterARequestItFailsToTake()
+        {
+            var request = WebRequest.Create("http://localhost:8091/a:b");
+            request.Timeout = 2000;
+            Assert.Throws<WebException>(() => request.GetResponse());
+
+            Assert.True(ViaCallback(cb => this.module.BeginPing(cb, null), this.module.EndPing));
+        }
+
         // ---- End of the session: last, in this order ----
 
         [Fact, Order(1)]
@@ -370,8 +404,11 @@ namespace Nokia.Omsi.Tests
             Assert.Throws<InvalidOperationException>(() => this.module.Login(NslFixture.Account()));
         }
 
+        /// <summary>Guards a mend: a refused shutdown in Dispose left the router and the NSL held.
+        /// The second session is one that the server no longer knows, as after its restart, so
+        /// Dispose's shutdown is refused.</summary>
         [Fact, Order(3)]
-        public void ShutdownEndsTheSessionAndDisposeAfterItReleasesTheNslWithoutASecondShutdown()
+        public void ShutdownEndsTheSessionAndDisposeReleasesTheRouterAndTheNslEvenWhenItsShutdownIsRefused()
         {
             if (!this.router.IsSessionEstablished)
             {
@@ -385,12 +422,15 @@ namespace Nokia.Omsi.Tests
             Assert.False(this.router.IsSessionEstablished);
             Assert.True(NslFixture.Eventually(() => count("-> shutDownModule") == 1));
 
+            const string Forgotten = "session-the-server-forgot";
+            typeof(ModuleMessageRouter).GetField("sessionId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this.router, Forgotten);
             this.f.Framework.Dispose();
+            Assert.Throws<InvalidOperationException>(() => SessionTracker.GetModuleRouter(Forgotten));
             Assert.False(this.f.Framework.IsNslLoaded);
             int logged = count("-> loader references");
             Assert.Equal(this.f.BaseReferences, NslFixture.References());
             Assert.True(NslFixture.Eventually(() => count("-> loader references") > logged));
-            Assert.Equal(1, count("-> shutDownModule"));
+            Assert.Equal(2, count("-> shutDownModule"));
         }
     }
 }

@@ -481,13 +481,21 @@ namespace Nokia.Omsi.Stubs.NslServer
                 case setSettings r:
                     this.RunPhoneAction("setSettings", r.actionID, r.sessionID, r.deviceConnectionID, f => f.settingsSupported, (s, p) =>
                     {
-                        // The library sends the UTF-8 bytes of base64 text; the text it encodes
-                        // becomes the phone's settings: the settings root's inner text.
+                        // The library sends the UTF-8 bytes of base64 text; the settings document
+                        // it encodes becomes the phone's settings values.
                         string text = DecodeBase64Text(r.settings, "settings");
+                        XmlDocument values = new XmlDocument();
+                        try
+                        {
+                            values.LoadXml(text);
+                        }
+                        catch (XmlException)
+                        {
+                            throw new ActionFailedException(ResultInvalidParameter, "The settings are not an XML document.");
+                        }
+
                         lock (p)
                         {
-                            XmlDocument values = p.SettingsValues == null ? NewDocument("settings") : (XmlDocument)p.SettingsValues.Clone();
-                            values.DocumentElement.InnerText = text;
                             p.SettingsValues = values;
                         }
 

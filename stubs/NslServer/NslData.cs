@@ -582,7 +582,7 @@ namespace Nokia.Omsi.Stubs.NslServer
         internal XmlDocument DefaultSettings { get; private set; }
 
         /// <summary>
-        /// The current settings document; setSettings replaces its root's content.
+        /// The current settings document; setSettings replaces it.
         /// </summary>
         internal XmlDocument SettingsValues { get; set; }
 

@@ -336,10 +336,9 @@ namespace Nokia.Omsi.Framework.v22
             {
                 // Any failure disposes the whole framework, including unloading the server, so the
                 // instance cannot be used afterwards.
+                tracer.TraceException(e);
                 Dispose(true);
-                // Rethrowing the caught variable resets the exception's stack trace; unlike the
-                // other members, this path also does not trace the exception.
-                throw e;
+                throw;
             }
         }
         #endregion

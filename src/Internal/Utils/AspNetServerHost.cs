@@ -25,15 +25,24 @@ namespace Nokia.Omsi.Internal.Utils
         
 
         /// <summary>
-        /// The listener is started before the remoting config is loaded; the tracer argument is not
-        /// used.
+        /// The listener is started before the remoting config is loaded; if either fails, the
+        /// listener is released again and the failure is traced and rethrown.
         /// </summary>
         internal AspNetServerHost(ThreadSafeTracer tracer, ushort listeningPortNumber)
         {
             controller = new Controller(listeningPortNumber);
-            controller.StartListening();
+            try
+            {
+                controller.StartListening();
 
-            System.Runtime.Remoting.RemotingConfiguration.Configure("ModuleRetrieverServer.config", true);
+                System.Runtime.Remoting.RemotingConfiguration.Configure("ModuleRetrieverServer.config", true);
+            }
+            catch (Exception e)
+            {
+                tracer.TraceException(e);
+                controller.Dispose();
+                throw;
+            }
         }
 
         internal int ClientPortNumber
@@ -51,8 +60,11 @@ namespace Nokia.Omsi.Internal.Utils
         {
             lock(disposeLock)
             {
-                // A second Dispose throws ObjectDisposedException, inside the lock.
-                CheckDisposed();
+                // A second Dispose does nothing.
+                if (disposed)
+                {
+                    return;
+                }
 
                 #pragma warning disable 618        
                     controller.Dispose();

@@ -142,9 +142,8 @@ namespace Nokia.Omsi.Module.v22
         {
             try
             {
-                // Only the document's InnerText is sent, so element and attribute markup is left
-                // out of the payload.
-                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(userData.InnerText);
+                // The whole document is sent, element and attribute markup included.
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(userData.OuterXml);
                 // This is only a starting size for the stream; base64 output is about 4/3 of the
                 // input length.
                 MemoryStream memoryStream = new MemoryStream(bytes.Length * 2);
@@ -311,8 +310,8 @@ namespace Nokia.Omsi.Module.v22
                 Guid actionId = Guid.NewGuid();
                 AsyncResult<byte[]> asyncResult = new AsyncResult<byte[]>(callback, state, actionId, null);
 
-                // The delegate is stored in a field, so a second Begin call replaces it, and
-                // EndInvoke must run on the same delegate that started the call.
+                // A second Begin call replaces the field; End takes the delegate that started the
+                // call from the IAsyncResult, as EndInvoke requires.
                 receiveUserDataListDelegate = ReceiveUserData;
 
                 // Asynchronously invoke method.
@@ -357,7 +356,7 @@ namespace Nokia.Omsi.Module.v22
 
                 // EndInvoke rethrows any exception that ReceiveUserData threw on its worker
                 // thread.
-                XmlDocument xmlDoc = receiveUserDataListDelegate.EndInvoke(asyncResult);
+                XmlDocument xmlDoc = ((ReceiveUserDataListDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)asyncResult).AsyncDelegate).EndInvoke(asyncResult);
                 // A null document is reported as ArgumentNullException, even though it is a result
                 // and not an argument.
                 if (xmlDoc == null)
@@ -451,8 +450,8 @@ namespace Nokia.Omsi.Module.v22
 
                 AsyncResult<string> asyncResult = new AsyncResult<string>(callback, state, actionId, null);
                 
-                // Begin and End share this one field, so overlapping set operations on the same
-                // instance are not kept apart.
+                // A second Begin call replaces the field; End takes the delegate that started the
+                // call from the IAsyncResult, as EndInvoke requires.
                 sendUserDataDelegate = SendUserData;
 
                 // Asynchronously invoke method.
@@ -483,7 +482,7 @@ namespace Nokia.Omsi.Module.v22
                 }
 
                 // EndInvoke rethrows any chunk-send failure here, on the caller's thread.
-                sendUserDataDelegate.EndInvoke(asyncResult);
+                ((SendUserDataDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)asyncResult).AsyncDelegate).EndInvoke(asyncResult);
             }
             catch (Exception e)
             {

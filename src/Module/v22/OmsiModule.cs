@@ -1138,7 +1138,16 @@ namespace Nokia.Omsi.Module.v22
             {                
                 // Automatically shutdown the module if shutdown has not been done yet.
                 // Note: This sets the ModuleMessageRouter.SessionEstablished to false.
-                this.Shutdown(new TimeSpan(0, 0, 3));
+                // A refused or failed shutdown is traced and does not stop the disposal of the
+                // router below.
+                try
+                {
+                    this.Shutdown(new TimeSpan(0, 0, 3));
+                }
+                catch (Exception exception)
+                {
+                    this.tracer.TraceException(exception);
+                }
             }
 
             ((RouterBase)this.moduleMessageRouter).Dispose();

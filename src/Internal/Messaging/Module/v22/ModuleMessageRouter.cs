@@ -1421,10 +1421,9 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
         /// </returns>
         private byte[] GetXMLDocumentAsBase64Binary(XmlDocument settings)
         {
-            // Only the document's InnerText is encoded, not its markup. The bytes are written as
-            // base64 text through an XmlTextWriter, and the writer's UTF-8 output is what gets
-            // sent.
-            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(settings.InnerText);
+            // The whole document, markup included, is encoded. The bytes are written as base64
+            // text through an XmlTextWriter, and the writer's UTF-8 output is what gets sent.
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(settings.OuterXml);
             // The starting capacity is only a hint; the MemoryStream grows as needed.
             MemoryStream stream = new MemoryStream(bytes.Length * 2);
             XmlTextWriter xmlWriter = new XmlTextWriter(stream, System.Text.Encoding.UTF8);
@@ -2055,11 +2054,11 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
 
             // Forward the connection known by the connection manager,
             // not the transfer object.
-            if (this.modulePhoneChangedEvent != null)
+            // The delegate is read once from a field that Unregister can set to null.
+            PhoneConnectedDelegate phoneChangedEvent = this.modulePhoneChangedEvent;
+            if (phoneChangedEvent != null)
             {
-                // The delegate is read from a field that Unregister can set to null. The null
-                // check and the call read the field twice.
-                this.modulePhoneChangedEvent(this.connectionManager.GetConnection(connection.Id));
+                phoneChangedEvent(this.connectionManager.GetConnection(connection.Id));
             }
         }
 
@@ -2110,11 +2109,13 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
                 Environment.NewLine, 
                 this.sessionId,
                 arg.timeEstimate);
-            if (this.moduleUpgradeStatusChangedEvent != null)
+            // The delegate is read once from a field that Unregister can set to null.
+            ModuleUpgradeStatusChangedDelegate upgradeStatusChangedEvent = this.moduleUpgradeStatusChangedEvent;
+            if (upgradeStatusChangedEvent != null)
             {
                 // The module gives the estimate in whole seconds. For example, 90 becomes a
                 // TimeSpan of 1 minute 30 seconds.
-                this.moduleUpgradeStatusChangedEvent(new TimeSpan(0, 0, arg.timeEstimate));
+                upgradeStatusChangedEvent(new TimeSpan(0, 0, arg.timeEstimate));
             }
         }
 

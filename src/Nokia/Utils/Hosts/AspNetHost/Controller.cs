@@ -130,8 +130,11 @@ namespace Nokia.Utils.Hosts.AspNetHost
         /// </summary>
         public void Dispose()
         {
-            // A second Dispose throws ObjectDisposedException instead of returning quietly.
-            CheckDisposed();
+            // A second Dispose does nothing.
+            if (this.disposed == true)
+            {
+                return;
+            }
             if (listener != null)
             {
                 // The listener is released before its domain is unloaded, so it can stop while its

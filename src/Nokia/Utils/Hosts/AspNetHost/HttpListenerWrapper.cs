@@ -52,9 +52,10 @@ namespace Nokia.Utils.Hosts.AspNetHost
         // This method is to loop to read incoming requests.
         public void ProcessRequests()
         {
-            try
+            // A failed request is traced and the loop goes on; it ends once the listener stops.
+            while (true)
             {
-                while (true)
+                try
                 {
                     // GetContext blocks until a request arrives; closing or aborting the listener
                     // makes it throw.
@@ -66,15 +67,19 @@ namespace Nokia.Utils.Hosts.AspNetHost
                     // Requests are handled one at a time on this single thread.
                     HttpRuntime.ProcessRequest(currentRequest);
                 }
-            }
-            catch (Exception ex)
-            {
-                // An exception caused by Dispose is expected and is swallowed without tracing.
-                if (aborting)
+                catch (Exception ex)
                 {
-                    return;
+                    // An exception caused by Dispose is expected and is swallowed without tracing.
+                    if (aborting)
+                    {
+                        return;
+                    }
+                    Trace.TraceError(ex.Message);
+                    if (!listener.IsListening)
+                    {
+                        return;
+                    }
                 }
-                Trace.TraceError(ex.Message);
             }
         }
 
@@ -95,8 +100,12 @@ namespace Nokia.Utils.Hosts.AspNetHost
         {
             // The flag is set before the abort, so the pump's catch block sees it.
             aborting = true;
-            // this call may take a few seconds to return, but it will.
-            pumpThread.Abort();
+            // this call may take a few seconds to return, but it will. There is no pump thread
+            // when Init failed before starting it.
+            if (pumpThread != null)
+            {
+                pumpThread.Abort();
+            }
             listener.Prefixes.Clear();
             listener.Abort();
             HttpRuntime.Close();

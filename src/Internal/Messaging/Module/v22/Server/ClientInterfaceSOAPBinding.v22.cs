@@ -24,8 +24,10 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         {
 
             // The true argument asks remoting to check that the config file's security settings
-            // are valid.
-            System.Runtime.Remoting.RemotingConfiguration.Configure("ModuleRetrieverClient.config", true);
+            // are valid. The file is found in the application's folder, whatever the current
+            // directory is.
+            System.Runtime.Remoting.RemotingConfiguration.Configure(
+                System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ModuleRetrieverClient.config"), true);
                 // GetObject only builds a proxy, so nothing reaches the remote object until the
                 // first call.
                 mrs = (ModuleRetrieverServer)System.Activator.GetObject(
