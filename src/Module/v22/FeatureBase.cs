@@ -112,12 +112,9 @@ namespace Nokia.Omsi.Module.v22
                 throw new ArgumentNullException("activityName");
             }
 
-            // The handler is copied to a local so the null check and the call use the same
-            // delegate.
-            EventHandler<ProgressEventArgs> eventHandler = handler;
-            if (eventHandler != null)
+            if (handler != null)
             {
-                eventHandler(this, new ProgressEventArgs(progressReportData));
+                handler(this, new ProgressEventArgs(progressReportData));
             }
         }
 
@@ -136,11 +133,10 @@ namespace Nokia.Omsi.Module.v22
         {
             // The server gets an answer only when a listener is attached; with no handler nothing
             // is sent back.
-            EventHandler<UserInteractionEventArgs> eventHandler = handler;
-            if (eventHandler != null)
+            if (handler != null)
             {
                 UserInteractionEventArgs args = new UserInteractionEventArgs(userInteractionData);
-                eventHandler(this, args);
+                handler(this, args);
                 // A listener may leave TextResult unset; it is sent as an empty string rather than
                 // null.
                 if (args.TextResult == null)

@@ -109,17 +109,14 @@ namespace Nokia.Omsi.Module.v22
                 var args = new ProgressEventArgs(progressReportData);
                 this.tracer.TraceVerbose("Received progress event:{0}{1}", Environment.NewLine, args);
 
-                // Assign the event:
-                var progressHandler = handler;
-
                 // Invoke event if it is not null (if not EventHandler is null):
-                if (progressHandler != null)
+                if (handler != null)
                 {
                     this.tracer.TraceVerbose("Sending progress event to listeners.");
                     // The handler is the delegate captured when the Begin call built its routing
                     // parameters, not the current event field. Delegates are immutable, so
                     // listeners added after Begin are not called for that action.
-                    progressHandler(this, args);
+                    handler(this, args);
                 }
             }
             catch (Exception exception)
@@ -290,8 +287,7 @@ namespace Nokia.Omsi.Module.v22
             get
             {
                 // The router owns this value; this property only exposes it inside the assembly.
-                var result = this.moduleMessageRouter.MaximumTransferUnit;
-                return result;
+                return this.moduleMessageRouter.MaximumTransferUnit;
             }
         }
         #endregion
@@ -1150,7 +1146,7 @@ namespace Nokia.Omsi.Module.v22
                 }
             }
 
-            ((RouterBase)this.moduleMessageRouter).Dispose();
+            this.moduleMessageRouter.Dispose();
             
             // The flag is set last, so only a Dispose that completes every step counts as done.
             this.disposed = true;

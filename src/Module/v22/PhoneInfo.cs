@@ -124,9 +124,7 @@ namespace Nokia.Omsi.Module.v22
                 AsyncResult<PhoneInformationResult> asyncResultTyped =
                     (AsyncResult<PhoneInformationResult>)asyncResult;
 
-                PhoneInformationResult retval = (PhoneInformationResult)
-                    this.ModuleMessageRouter.WaitGetPhoneInfoResult(asyncResultTyped.ActionId);
-                return retval;
+                return this.ModuleMessageRouter.WaitGetPhoneInfoResult(asyncResultTyped.ActionId);
             }
             catch (Exception exception)
             {

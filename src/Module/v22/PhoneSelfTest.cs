@@ -121,10 +121,7 @@ namespace Nokia.Omsi.Module.v22
                     = (AsyncResult<PhoneSelfTestResult>)asyncResult;
 
                 // This waits on the action id, not on the async result's wait handle.
-                PhoneSelfTestResult phoneSelfTestResult
-                    = ModuleMessageRouter.WaitPhoneSelfTestResult(result.ActionId);
-
-                return phoneSelfTestResult;
+                return ModuleMessageRouter.WaitPhoneSelfTestResult(result.ActionId);
             }
             catch (Exception e)
             {

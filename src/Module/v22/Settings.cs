@@ -171,11 +171,8 @@ namespace Nokia.Omsi.Module.v22
 
                 // Blocks the calling thread until the router delivers the result for this action
                 // id.
-                SupportedSettingsResult returnVal =
-                        (SupportedSettingsResult)this.ModuleMessageRouter.
+                return this.ModuleMessageRouter.
                         WaitGetSupportedSettingsResult(asyncResultTyped.ActionId);
-
-                return returnVal;
             }
             catch (Exception exception)
             {
@@ -277,11 +274,8 @@ namespace Nokia.Omsi.Module.v22
                 AsyncResult<SettingsResult> asyncResultTyped =
                         (AsyncResult<SettingsResult>)asyncResult;
 
-                SettingsResult returnVal =
-                        (SettingsResult)this.ModuleMessageRouter.
+                return this.ModuleMessageRouter.
                         WaitGetSettingsResult(asyncResultTyped.ActionId);
-
-                return returnVal;
             }
             catch (Exception exception)
             {

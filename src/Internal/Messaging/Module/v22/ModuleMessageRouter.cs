@@ -269,11 +269,8 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
         internal string WaitLoginResult(Guid actionId)
         {
             this.Tracer.TraceVerbose("Waiting login result for actionId: {0}", actionId);
-            string result;
 
-            result = Operations.WaitOperationCompletion<string>(actionId);
-
-            return result;
+            return Operations.WaitOperationCompletion<string>(actionId);
         }
 
         /// <summary>
@@ -589,8 +586,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
         private Nokia.Omsi.Data.FunctionSupport GetFunctionSupport(
             Nokia.Omsi.Internal.Messaging.Module.v22.Datatypes.FunctionSupport functionSupport)
         {
-            Nokia.Omsi.Data.FunctionSupport result =
-                new Nokia.Omsi.Data.FunctionSupport(
+            return new Nokia.Omsi.Data.FunctionSupport(
                     functionSupport.usageSupported,
                     functionSupport.backupSupported,
                     functionSupport.partialbackupSupported,
@@ -604,8 +600,6 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
                     functionSupport.refurbishSupported,
                     functionSupport.eriSupported,
                     functionSupport.prlSupported);
-            
-            return result;
         }
 
         /// <summary>
@@ -873,16 +867,11 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
                     "updateInformation.defaultFirmwareVersionID");
             }
 
-            Nokia.Omsi.Data.UpdateInformation result = 
-                new Nokia.Omsi.Data.UpdateInformation(
+            return new Nokia.Omsi.Data.UpdateInformation(
                     firmwareVersions,
                     defaultFirmwareVersion,
                     updateInformation.highLevelUpdateSupported,
-                    (Nokia.Omsi.FirmwareUpdateRecommended)Enum.ToObject(
-                        typeof(Nokia.Omsi.FirmwareUpdateRecommended),
-                        updateInformation.firmwareUpdateRecommended));
-
-            return result;
+                    (Nokia.Omsi.FirmwareUpdateRecommended)updateInformation.firmwareUpdateRecommended);
         }
 
         /// <summary>
@@ -1434,9 +1423,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
             // group, and closing writes it out.
             xmlWriter.Close();
 
-            byte[] result = stream.ToArray();
-
-            return result;
+            return stream.ToArray();
         }
 
         /// <summary>
@@ -2278,7 +2265,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
                     this.SessionId, 
                     args.ActionId.ToString(), 
                     modelName, 
-                    (int)Enum.ToObject(typeof(Nokia.Omsi.ConnectionProcedureUseCases), useCase)));
+                    (int)useCase));
             }
             catch (Exception ex)
             {
@@ -2325,10 +2312,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
         {
             this.Tracer.TraceVerbose("Waiting GetConnectionProcedure result for actionId: {0}", actionId);
             
-            Nokia.Omsi.Data.v22.ConnectionProcedureResult connectionProcedure =
-                    Operations.WaitOperationCompletion<Nokia.Omsi.Data.v22.ConnectionProcedureResult>(actionId);
-
-            return connectionProcedure;
+            return Operations.WaitOperationCompletion<Nokia.Omsi.Data.v22.ConnectionProcedureResult>(actionId);
         }
 
         /// <summary>
@@ -2461,10 +2445,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
         {
             this.Tracer.TraceVerbose("Waiting GetGenericUserData result for actionId: {0}", actionId);
             
-            Nokia.Omsi.Data.v22.GenericUserDataResult genericUserData =
-                    Operations.WaitOperationCompletion<Nokia.Omsi.Data.v22.GenericUserDataResult>(actionId);
-
-            return genericUserData;
+            return Operations.WaitOperationCompletion<Nokia.Omsi.Data.v22.GenericUserDataResult>(actionId);
         }
 
         /// <summary>
@@ -2683,10 +2664,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
         {
             this.Tracer.TraceVerbose("Waiting GetSupportedGenericUserData result for actionId: {0}", actionId);
             
-            Nokia.Omsi.Data.v22.SupportedGenericUserDataResult genericUserDataList =
-                    Operations.WaitOperationCompletion<Nokia.Omsi.Data.v22.SupportedGenericUserDataResult>(actionId);
-            
-            return genericUserDataList;
+            return Operations.WaitOperationCompletion<Nokia.Omsi.Data.v22.SupportedGenericUserDataResult>(actionId);
         }
 
         /// <summary>
@@ -2879,8 +2857,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
                 {
                     throw new System.InvalidOperationException("The message router is not properly initialized.");
                 }
-                Uri result = new Uri("http://localhost:" + host.ClientPortNumber + "/ClientInterfaceSOAPBinding.asmx");
-                return result;
+                return new Uri("http://localhost:" + host.ClientPortNumber + "/ClientInterfaceSOAPBinding.asmx");
             }
         }
 
