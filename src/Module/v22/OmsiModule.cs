@@ -78,7 +78,7 @@ namespace Nokia.Omsi.Module.v22
         /// <summary>
         /// Enclosed handler of module upgrade status event.
         /// </summary>
-        private event EventHandler<ModuleUpgradeStatusChangedEventArgs> ModuleUpgradStatusChangedHandler;
+        private event EventHandler<ModuleUpgradeStatusChangedEventArgs> ModuleUpgradeStatusChangedHandler;
 
         #endregion
 
@@ -148,7 +148,7 @@ namespace Nokia.Omsi.Module.v22
             try
             {
                 // Assign the event:
-                var tempHandler = this.ModuleUpgradStatusChangedHandler;
+                var tempHandler = this.ModuleUpgradeStatusChangedHandler;
 
                 // Invoke event if it is not null (if not EventHandler is null):
                 if (tempHandler != null)
@@ -466,13 +466,13 @@ namespace Nokia.Omsi.Module.v22
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                this.ModuleUpgradStatusChangedHandler += value;
+                this.ModuleUpgradeStatusChangedHandler += value;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                this.ModuleUpgradStatusChangedHandler -= value;
+                this.ModuleUpgradeStatusChangedHandler -= value;
             }
         }
 

@@ -561,14 +561,14 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
             // Convert list
             IList<Nokia.Omsi.Data.PhoneModelInformation> resultList =
                     new List<Nokia.Omsi.Data.PhoneModelInformation>();
-            foreach (Nokia.Omsi.Internal.Messaging.Module.v22.Datatypes.PhoneModelInformation o in result.result)
+            foreach (Nokia.Omsi.Internal.Messaging.Module.v22.Datatypes.PhoneModelInformation phoneModel in result.result)
             {
                 resultList.Add(
                         new Nokia.Omsi.Data.PhoneModelInformation(
-                                            o.modelName,
-                                            o.connectionHardware,
-                                            GetFunctionSupport(o.supportedFunctions),
-                                            o.modelImage));
+                                            phoneModel.modelName,
+                                            phoneModel.connectionHardware,
+                                            GetFunctionSupport(phoneModel.supportedFunctions),
+                                            phoneModel.modelImage));
             }
 
             // Set result
@@ -908,14 +908,14 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
             // a NullReferenceException here.
             result.PartialBackupOptions = new Nokia.Omsi.Data.PartialBackupOption[phoneInformation.partialBackupOptions.Length];
             int count = 0;
-            Nokia.Omsi.Data.PartialBackupOption currentDialog;
-            foreach (PartialBackupOption o2 in phoneInformation.partialBackupOptions)
+            Nokia.Omsi.Data.PartialBackupOption partialBackupOption;
+            foreach (PartialBackupOption soapPartialBackupOption in phoneInformation.partialBackupOptions)
             {
-                currentDialog = new Nokia.Omsi.Data.PartialBackupOption(
-                                             o2.optionID,
-                                             o2.@default,
-                                             o2.description);
-                result.PartialBackupOptions[count++] = currentDialog;
+                partialBackupOption = new Nokia.Omsi.Data.PartialBackupOption(
+                                             soapPartialBackupOption.optionID,
+                                             soapPartialBackupOption.@default,
+                                             soapPartialBackupOption.description);
+                result.PartialBackupOptions[count++] = partialBackupOption;
             }
 
             return result;
@@ -1055,12 +1055,12 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22
         /// </returns>
         private phoneSelfTest GetPhoneSelfTest(string deviceConnectionId, string sessionId, string actionId)
         {
-            phoneSelfTest pst = new phoneSelfTest();
-            pst.actionID = actionId;
-            pst.sessionID = sessionId;
-            pst.deviceConnectionID = deviceConnectionId;
+            phoneSelfTest phoneSelfTest = new phoneSelfTest();
+            phoneSelfTest.actionID = actionId;
+            phoneSelfTest.sessionID = sessionId;
+            phoneSelfTest.deviceConnectionID = deviceConnectionId;
 
-            return pst;
+            return phoneSelfTest;
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace Nokia.Utils.Hosts.AspNetHost
         /// <summary>
         /// Configures a HTTP listener, the listener will listen incoming calls.
         /// </summary>
-        private void configureListener()
+        private void ConfigureListener()
         {
             string applicationVirtualPath = "/";
             string applicationVirtualPhysicalPath = System.IO.Directory.GetCurrentDirectory();
@@ -103,7 +103,7 @@ namespace Nokia.Utils.Hosts.AspNetHost
                     throw new InvalidOperationException("The listener is already in listening state.");
                 }
             }
-            configureListener();
+            ConfigureListener();
         }
         #endregion
 

@@ -14,7 +14,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <summary>
         /// A single remoting proxy is shared by every instance and every request.
         /// </summary>
-        private static ModuleRetrieverServer mrs;
+        private static ModuleRetrieverServer moduleRetrieverServer;
         
         /// <summary>
         /// Runs once per AppDomain, before the first request; if it fails, the type cannot be used
@@ -30,7 +30,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
                 System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ModuleRetrieverClient.config"), true);
                 // GetObject only builds a proxy, so nothing reaches the remote object until the
                 // first call.
-                mrs = (ModuleRetrieverServer)System.Activator.GetObject(
+                moduleRetrieverServer = (ModuleRetrieverServer)System.Activator.GetObject(
                               typeof(ModuleRetrieverServer),
                               "tcp://localhost:4321/ModuleRetrieverServer.rem");
         }
@@ -44,7 +44,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         {
             // Every operation below forwards the SOAP request through the remoting proxy and
             // returns its reply unchanged.
-            return mrs.progressReport(progressReport1);
+            return moduleRetrieverServer.progressReport(progressReport1);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.phoneConnectedStatusChangedResponse" />.</returns>
         public phoneConnectedStatusChangedResponse phoneConnectedStatusChanged(phoneConnectedStatusChanged phoneConnectedStatusChanged1)
         {
-            return mrs.phoneConnectedStatusChanged(phoneConnectedStatusChanged1);
+            return moduleRetrieverServer.phoneConnectedStatusChanged(phoneConnectedStatusChanged1);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.moduleUpgradeStatusChangedResponse" />.</returns>
         public moduleUpgradeStatusChangedResponse moduleUpgradeStatusChanged(moduleUpgradeStatusChanged moduleUpgradeStatusChanged1)
         {
-            return mrs.moduleUpgradeStatusChanged(moduleUpgradeStatusChanged1);
+            return moduleRetrieverServer.moduleUpgradeStatusChanged(moduleUpgradeStatusChanged1);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.userInteractionResponse" />.</returns>
         public userInteractionResponse userInteraction(userInteraction userInteraction1)
         {
-            return mrs.userInteraction(userInteraction1);
+            return moduleRetrieverServer.userInteraction(userInteraction1);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.loginResultResponse" />.</returns>
         public loginResultResponse loginResult(loginResult loginResult1)
         {
-            return mrs.loginResult(loginResult1);
+            return moduleRetrieverServer.loginResult(loginResult1);
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.pingResultResponse" />.</returns>
         public pingResultResponse pingResult(pingResult pingResult1)
         {
-            return mrs.pingResult(pingResult1);
+            return moduleRetrieverServer.pingResult(pingResult1);
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.logoutResultResponse" />.</returns>
         public logoutResultResponse logoutResult(logoutResult logoutResult1)
         {
-            return mrs.logoutResult(logoutResult1);
+            return moduleRetrieverServer.logoutResult(logoutResult1);
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.cancelActionResultResponse" />.</returns>
         public cancelActionResultResponse cancelActionResult(cancelActionResult cancelActionResult1)
         {
-            return mrs.cancelActionResult(cancelActionResult1);
+            return moduleRetrieverServer.cancelActionResult(cancelActionResult1);
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getAllPhoneModelsResultResponse" />.</returns>
         public getAllPhoneModelsResultResponse getAllPhoneModelsResult(getAllPhoneModelsResult getAllPhoneModelsResult1)
         {
-            return mrs.getAllPhoneModelsResult(getAllPhoneModelsResult1);
+            return moduleRetrieverServer.getAllPhoneModelsResult(getAllPhoneModelsResult1);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getAllConnectionsResultResponse" />.</returns>
         public getAllConnectionsResultResponse getAllConnectionsResult(getAllConnectionsResult getAllConnectionsResult1)
         {
-            return mrs.getAllConnectionsResult(getAllConnectionsResult1);
+            return moduleRetrieverServer.getAllConnectionsResult(getAllConnectionsResult1);
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getPhoneInfoResultResponse" />.</returns>
         public getPhoneInfoResultResponse getPhoneInfoResult(getPhoneInfoResult getPhoneInfoResult1)
         {
-            return mrs.getPhoneInfoResult(getPhoneInfoResult1);
+            return moduleRetrieverServer.getPhoneInfoResult(getPhoneInfoResult1);
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getUsageInfoResultResponse" />.</returns>
         public getUsageInfoResultResponse getUsageInfoResult(getUsageInfoResult getUsageInfoResult1)
         {
-            return mrs.getUsageInfoResult(getUsageInfoResult1);
+            return moduleRetrieverServer.getUsageInfoResult(getUsageInfoResult1);
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getRecoveryUpdateInformationResultResponse" />.</returns>
         public getRecoveryUpdateInformationResultResponse getRecoveryUpdateInformationResult(getRecoveryUpdateInformationResult getRecoveryUpdateInformationResult1)
         {
-            return mrs.getRecoveryUpdateInformationResult(getRecoveryUpdateInformationResult1);
+            return moduleRetrieverServer.getRecoveryUpdateInformationResult(getRecoveryUpdateInformationResult1);
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.phoneSelfTestResultResponse" />.</returns>
         public phoneSelfTestResultResponse phoneSelfTestResult(phoneSelfTestResult phoneSelfTestResult1)
         {
-            return mrs.phoneSelfTestResult(phoneSelfTestResult1);
+            return moduleRetrieverServer.phoneSelfTestResult(phoneSelfTestResult1);
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.backUpUserDataResultResponse" />.</returns>
         public backUpUserDataResultResponse backUpUserDataResult(backUpUserDataResult backUpUserDataResult1)
         {
-            return mrs.backUpUserDataResult(backUpUserDataResult1);
+            return moduleRetrieverServer.backUpUserDataResult(backUpUserDataResult1);
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.restoreUserDataResultResponse" />.</returns>
         public restoreUserDataResultResponse restoreUserDataResult(restoreUserDataResult restoreUserDataResult1)
         {
-            return mrs.restoreUserDataResult(restoreUserDataResult1);
+            return moduleRetrieverServer.restoreUserDataResult(restoreUserDataResult1);
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.updatePhoneResultResponse" />.</returns>
         public updatePhoneResultResponse updatePhoneResult(updatePhoneResult updatePhoneResult1)
         {
-            return mrs.updatePhoneResult(updatePhoneResult1);
+            return moduleRetrieverServer.updatePhoneResult(updatePhoneResult1);
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getSupportedSettingsResultResponse" />.</returns>
         public getSupportedSettingsResultResponse getSupportedSettingsResult(getSupportedSettingsResult getSupportedSettingsResult1)
         {
-            return mrs.getSupportedSettingsResult(getSupportedSettingsResult1);
+            return moduleRetrieverServer.getSupportedSettingsResult(getSupportedSettingsResult1);
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getConnectionProcedureResultResponse" />.</returns>
         public getConnectionProcedureResultResponse getConnectionProcedureResult(getConnectionProcedureResult getConnectionProcedureResult1)
         {
-            return mrs.getConnectionProcedureResult(getConnectionProcedureResult1);
+            return moduleRetrieverServer.getConnectionProcedureResult(getConnectionProcedureResult1);
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getSettingsResultResponse" />.</returns>
         public getSettingsResultResponse getSettingsResult(getSettingsResult getSettingsResult1)
         {
-            return mrs.getSettingsResult(getSettingsResult1);
+            return moduleRetrieverServer.getSettingsResult(getSettingsResult1);
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getGenericUserDataResultResponse" />.</returns>
         public getGenericUserDataResultResponse getGenericUserDataResult(getGenericUserDataResult getGenericUserDataResult1)
         {
-            return mrs.getGenericUserDataResult(getGenericUserDataResult1);
+            return moduleRetrieverServer.getGenericUserDataResult(getGenericUserDataResult1);
         }
 
         /// <summary>
@@ -254,7 +254,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.setSettingsResultResponse" />.</returns>
         public setSettingsResultResponse setSettingsResult(setSettingsResult setSettingsResult1)
         {
-            return mrs.setSettingsResult(setSettingsResult1);
+            return moduleRetrieverServer.setSettingsResult(setSettingsResult1);
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.setGenericUserDataResultResponse" />.</returns>
         public setGenericUserDataResultResponse setGenericUserDataResult(setGenericUserDataResult setGenericUserDataResult1)
         {
-            return mrs.setGenericUserDataResult(setGenericUserDataResult1);
+            return moduleRetrieverServer.setGenericUserDataResult(setGenericUserDataResult1);
         }
 
         /// <summary>
@@ -274,7 +274,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.actionFailedResponse" />.</returns>
         public actionFailedResponse actionFailed(actionFailed actionFailed1)
         {
-            return mrs.actionFailed(actionFailed1);
+            return moduleRetrieverServer.actionFailed(actionFailed1);
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace Nokia.Omsi.Internal.Messaging.Module.v22.Server
         /// <returns><returns type="RemoteRelay.Omsi.v22.getSupportedGenericUserDataResultResponse" />.</returns>
         public getSupportedGenericUserDataResultResponse getSupportedGenericUserDataResult(getSupportedGenericUserDataResult getSupportedGenericUserDataResult1)
         {
-            return mrs.getSupportedGenericUserDataResult(getSupportedGenericUserDataResult1);
+            return moduleRetrieverServer.getSupportedGenericUserDataResult(getSupportedGenericUserDataResult1);
         }
 
     }
